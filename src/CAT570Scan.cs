@@ -2,6 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using System.ComponentModel;
 using Microsoft.WindowsCE.Forms;
+[module: DefaultCharSet(CharSet.Unicode)]
 
 
 namespace PrineVio.net
