@@ -361,6 +361,7 @@ namespace PrineVio.net
 	    }
 	    public void AT2D_HWND(IntPtr hWnd)
 	    {
+		    DRADERIO_2D_HWND(this.ScanMsgOSWnd.Hwnd);
 	    }
 	    public void AT2D_HWND_Net()
 	    {
@@ -536,6 +537,7 @@ namespace PrineVio.net
 	    }
 	    public void AT570_2D_Scan_LedDisplay(bool bLedDisplay)
 	    {
+		    DRADERIO_2D_Scan_LedDisplay(bLedDisplay);
 	    }
 
        	    // 1D/TC Decode Functions
@@ -750,6 +752,7 @@ namespace PrineVio.net
 	    }
 	    public void AT570_1D_Scan_LedDisplay(bool bLedDisplay)
 	    {
+		    DRADERIO_1D_Scan_LedDisplay(bLedDisplay);
 	    }
 
 	    //---- Smart Card Reader Function --------------------//

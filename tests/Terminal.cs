@@ -1,24 +1,30 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Runtime.InteropServices;
 
 namespace PrineVio.net.Tests
 {
     /// <summary>
-    /// Base of every test: the stand-in terminal's physical side, and its trace of the calls it got.
+    /// Base of every test: a component as a program holds it, the stand-in terminal's physical side, and
+    /// the trace of the calls the driver got.
     /// </summary>
     public abstract class Terminal : IDisposable
     {
         [DllImport("AT570Lib.dll", CharSet = CharSet.Unicode)]
         protected static extern void Stub_ShowBarcode(string value, string typeName, string typeId);
 
+        // The driver keeps the windows that earlier tests registered: kept alive, those components hear
+        // what a test fails to register for its own instead of crashing the run, and none of them is
+        // finalized (which closes drivers) while a later test runs.
+        protected static readonly List<object> Alive = new List<object>();
+
+        protected readonly CAT570Scan scan = new CAT570Scan();
         private readonly string tracePath = Path.GetTempFileName();
 
         protected Terminal()
         {
-            // Components of earlier tests close their drivers when finalized: let that happen first.
-            GC.Collect();
-            GC.WaitForPendingFinalizers();
+            Alive.Add(scan);
             Environment.SetEnvironmentVariable("AT570LIB_TRACE", tracePath);
         }
 

@@ -93,8 +93,8 @@ static BOOL scan_result(WCHAR *value, WCHAR *typeName, WCHAR *typeId)
 	return 1;
 }
 
-struct scanner { BOOL open; HWND hWnd; };
-static struct scanner scanner2D, scanner1D;
+struct scanner { BOOL open; HWND hWnd; uint32_t timeout; };
+static struct scanner scanner2D = { .timeout = 3000 }, scanner1D = { .timeout = 3000 };
 
 /* A message-driven scanner: ScanStart posts its message, lParam 1 with a code shown, 0 without */
 #define MESSAGE_SCANNER(NAME, state, MSG) \
@@ -118,6 +118,22 @@ API BOOL AT570_##NAME##_Result(WCHAR *value, WCHAR *typeName, WCHAR *typeId) \
 
 MESSAGE_SCANNER(2D, scanner2D, WM_2D_GETDATA)
 MESSAGE_SCANNER(1D_TC, scanner1D, WM_1D_TC_GETDATA)
+
+/* A direct read: Result gives the code shown, or false when none is (the read timed out) */
+#define DIRECT_SCANNER(NAME, state) \
+API BOOL AT570_##NAME##_Scan_Open(void) { trace("AT570_" #NAME "_Scan_Open"); return 1; } \
+API void AT570_##NAME##_Scan_Close(void) { trace("AT570_" #NAME "_Scan_Close"); } \
+API void AT570_##NAME##_Scan_LedDisplay(BOOL on) { trace("AT570_" #NAME "_Scan_LedDisplay %d", on); } \
+API void AT570_##NAME##_Scan_SetTimeout(uint32_t ms) { trace("AT570_" #NAME "_Scan_SetTimeout %u", ms); state.timeout = ms; } \
+API uint32_t AT570_##NAME##_Scan_GetTimeout(void) { trace("AT570_" #NAME "_Scan_GetTimeout"); return state.timeout; } \
+API BOOL AT570_##NAME##_Scan_Result(WCHAR *value, WCHAR *typeName, WCHAR *typeId) \
+{ \
+	trace("AT570_" #NAME "_Scan_Result"); \
+	return scan_result(value, typeName, typeId); \
+}
+
+DIRECT_SCANNER(2D, scanner2D)
+DIRECT_SCANNER(1D, scanner1D)
 
 /* ---- Power notices ---- */
 static HWND powerWindow;
