@@ -13,6 +13,8 @@ namespace PrineVio.net.Tests
     {
         [DllImport("AT570Lib.dll", CharSet = CharSet.Unicode)]
         protected static extern void Stub_ShowBarcode(string value, string typeName, string typeId);
+        [DllImport("AT570Lib.dll")]
+        protected static extern void Stub_PressKey(int key, bool down);
 
         // The driver keeps the windows that earlier tests registered: kept alive, those components hear
         // what a test fails to register for its own instead of crashing the run, and none of them is

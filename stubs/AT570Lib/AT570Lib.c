@@ -13,8 +13,10 @@ typedef uint16_t WCHAR;	/* a C# string: UTF-16, written in place */
 typedef void (*HWND)(int32_t msg, intptr_t wParam, intptr_t lParam);
 #define API __attribute__((visibility("default")))
 
+#define TRAY_NOTIFY_ALL 0x0996
 #define WM_2D_GETDATA 0x1721
 #define WM_1D_TC_GETDATA 0x1722
+#define WM_AT570_POWER_NOTIFY 0x1777
 
 static void post(HWND hWnd, int32_t msg, intptr_t wParam, intptr_t lParam)
 {
@@ -135,8 +137,37 @@ API BOOL AT570_##NAME##_Scan_Result(WCHAR *value, WCHAR *typeName, WCHAR *typeId
 DIRECT_SCANNER(2D, scanner2D)
 DIRECT_SCANNER(1D, scanner1D)
 
-/* ---- Power notices ---- */
+/* ---- OS keys: each key posts to its own window ---- */
+static HWND keyWindow[8];
+
+API void Stub_PressKey(int32_t key, BOOL down)
+{
+	if (key >= 1 && key <= 7)
+		post(keyWindow[key], TRAY_NOTIFY_ALL, key, down);
+}
+
+#define OS_KEY(N) \
+API void AT570_OSKey##N##_HWND(HWND hWnd) { trace("AT570_OSKey" #N "_HWND %p", (void *)hWnd); keyWindow[N] = hWnd; }
+#define OS_KEY_CLOSE(N) \
+API void AT570_OSKey##N##_HWND_Close(void) { trace("AT570_OSKey" #N "_HWND_Close"); keyWindow[N] = NULL; }
+
+OS_KEY(1) OS_KEY(2) OS_KEY(3) OS_KEY(4) OS_KEY(5) OS_KEY(6) OS_KEY(7)
+OS_KEY_CLOSE(1) OS_KEY_CLOSE(2) OS_KEY_CLOSE(3) OS_KEY_CLOSE(4) OS_KEY_CLOSE(5)
+
+/* ---- Power notices: the last window registered gets them ---- */
 static HWND powerWindow;
+
+API void AT570_PowerNotifyHWND(HWND hWnd)
+{
+	trace("AT570_PowerNotifyHWND %p", (void *)hWnd);
+	powerWindow = hWnd;
+}
+
+API void AT570_PowerNotifyEvent(void)
+{
+	trace("AT570_PowerNotifyEvent");
+	post(powerWindow, WM_AT570_POWER_NOTIFY, 0, 0);
+}
 
 API void AT570_PowerNotifyClose(void)
 {
