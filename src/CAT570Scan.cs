@@ -840,6 +840,7 @@ namespace PrineVio.net
 	    /*--------------------------------------------------------------*/
 	    public void AT_RF1_HWND(IntPtr hWnd)
 	    {
+		    AT570_RF1_HWND(this.ScanMsgOSWnd.Hwnd);
 	    }
 	    public void AT_RF1_HWND_Net()
 	    {
@@ -973,6 +974,7 @@ namespace PrineVio.net
 	    internal static extern void AT570_RF2_HWND(IntPtr hWnd);
 	    public void AT_RF2_HWND(IntPtr hWnd)
 	    {
+		    AT570_RF2_HWND(this.ScanMsgOSWnd.Hwnd);
 	    }
 	    public void AT_RF2_HWND_Net()
 	    {
@@ -1108,6 +1110,7 @@ namespace PrineVio.net
 	    internal static extern void AT570_RF1UHF_HWND(IntPtr hWnd);
 	    public void AT_RF1UHF_HWND(IntPtr hWnd)
 	    {
+		    AT570_RF1UHF_HWND(this.ScanMsgOSWnd.Hwnd);
 	    }
 	    public void AT_RF1UHF_HWND_Net()
 	    {

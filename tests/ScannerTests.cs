@@ -90,7 +90,7 @@ namespace PrineVio.net.Tests
 
             Stub_ShowBarcode("8801234567893", "EAN-13", "E");
             Assert.True(result(value, typeName, typeId));
-            Assert.Equal("8801234567893", value.Substring(0, value.IndexOf('\0')));
+            Assert.Equal("8801234567893", Text(value));
             Assert.Equal("EAN-13", typeName.TrimEnd('\0'));
             Assert.Equal("E\0", typeId);
 

@@ -15,6 +15,10 @@ namespace PrineVio.net.Tests
         protected static extern void Stub_ShowBarcode(string value, string typeName, string typeId);
         [DllImport("AT570Lib.dll")]
         protected static extern void Stub_PressKey(int key, bool down);
+        [DllImport("AT570Lib.dll", CharSet = CharSet.Unicode)]
+        protected static extern void Stub_ShowCard(string uid);
+        [DllImport("AT570Lib.dll", CharSet = CharSet.Unicode)]
+        protected static extern void Stub_SwipeCard(string track);
 
         // The driver keeps the windows that earlier tests registered: kept alive, those components hear
         // what a test fails to register for its own instead of crashing the run, and none of them is
@@ -28,6 +32,13 @@ namespace PrineVio.net.Tests
         {
             Alive.Add(scan);
             Environment.SetEnvironmentVariable("AT570LIB_TRACE", tracePath);
+        }
+
+        /// <summary>The text of a buffer the driver wrote, up to its first NUL.</summary>
+        protected static string Text(string buffer)
+        {
+            int end = buffer.IndexOf('\0');
+            return end < 0 ? buffer : buffer.Substring(0, end);
         }
 
         protected string[] Trace()

@@ -7,6 +7,7 @@
 #include <stdint.h>
 #include <stdio.h>
 #include <stdlib.h>
+#include <string.h>
 
 typedef int32_t BOOL;	/* a C# bool: 4 bytes */
 typedef uint16_t WCHAR;	/* a C# string: UTF-16, written in place */
@@ -16,6 +17,10 @@ typedef void (*HWND)(int32_t msg, intptr_t wParam, intptr_t lParam);
 #define TRAY_NOTIFY_ALL 0x0996
 #define WM_2D_GETDATA 0x1721
 #define WM_1D_TC_GETDATA 0x1722
+#define WM_RF1_GETDATA 0x1750
+#define WM_RF2_GETDATA 0x1751
+#define WM_RF1UHF_GETDATA 0x1752
+#define WM_PRINTER_GETDATA 0x1755
 #define WM_AT570_POWER_NOTIFY 0x1777
 
 static void post(HWND hWnd, int32_t msg, intptr_t wParam, intptr_t lParam)
@@ -173,4 +178,126 @@ API void AT570_PowerNotifyClose(void)
 {
 	trace("AT570_PowerNotifyClose");
 	powerWindow = NULL;
+}
+
+/* ---- Card readers: RF1, RF2 and UHF share one card field ---- */
+#define BLOCKS 64
+#define BLOCK_CHARS 64
+static struct { BOOL present; WCHAR uid[50]; WCHAR block[BLOCKS][BLOCK_CHARS]; } card;
+static const char *lastNotice = "";
+
+struct reader { BOOL open, initDone; HWND hWnd; int32_t msg; uint32_t from, to; };
+static struct reader rf1 = { .msg = WM_RF1_GETDATA }, rf2 = { .msg = WM_RF2_GETDATA }, uhf = { .msg = WM_RF1UHF_GETDATA };
+
+static void notify(struct reader *r, intptr_t status)
+{
+	lastNotice = status == 0x0 ? "init done" : status == 0x1 ? "no card" : status == 0x2 ? "card detected" : "card removed";
+	post(r->hWnd, r->msg, 0, status);
+}
+
+/* Once a reader is both opened and given a window, it tells that its initialisation is done */
+static void ready(struct reader *r)
+{
+	if (r->open && r->hWnd && !r->initDone) {
+		r->initDone = 1;
+		notify(r, 0x0);
+	}
+}
+
+static BOOL card_read(struct reader *r)
+{
+	if (!r->open)
+		return 0;
+	notify(r, card.present ? 0x2 : 0x1);
+	return 1;
+}
+
+static void block_result(struct reader *r, WCHAR *data)
+{
+	WCHAR text[4096] = { 0 };
+	size_t n = 0, i;
+	for (uint32_t b = r->from; card.present && b <= r->to && b < BLOCKS; b++)
+		for (i = 0; card.block[b][i] && n + 1 < 4096; i++)
+			text[n++] = card.block[b][i];
+	put(data, text, 4096);
+}
+
+/* A new card (another UID) has empty blocks; NULL takes the card away */
+API void Stub_ShowCard(const WCHAR *uid)
+{
+	WCHAR id[50] = { 0 };
+	if (!uid) {
+		if (card.present) {
+			card.present = 0;
+			if (rf1.open) notify(&rf1, 0x8);
+			if (rf2.open) notify(&rf2, 0x8);
+			if (uhf.open) notify(&uhf, 0x8);
+		}
+		return;
+	}
+	put(id, uid, 50);
+	if (memcmp(id, card.uid, sizeof id)) {
+		memcpy(card.uid, id, sizeof id);
+		memset(card.block, 0, sizeof card.block);
+	}
+	card.present = 1;
+}
+
+API void AT570_RF_Status(WCHAR *status)
+{
+	WCHAR text[50] = { 0 };
+	trace("AT570_RF_Status");
+	for (size_t i = 0; lastNotice[i] && i + 1 < 50; i++)
+		text[i] = lastNotice[i];
+	put(status, text, 50);
+}
+
+#define CARD_READER(NAME, r) \
+API BOOL AT570_##NAME##_Open(void) { trace("AT570_" #NAME "_Open"); r.open = 1; ready(&r); return 1; } \
+API void AT570_##NAME##_HWND(HWND hWnd) { trace("AT570_" #NAME "_HWND %p", (void *)hWnd); r.hWnd = hWnd; ready(&r); } \
+API void AT570_##NAME##_Close(void) { trace("AT570_" #NAME "_Close"); r.open = r.initDone = 0; } \
+API void AT570_##NAME##_STOP(void) { trace("AT570_" #NAME "_STOP"); } \
+API BOOL AT570_##NAME##_UID_Read(void) { trace("AT570_" #NAME "_UID_Read"); return card_read(&r); } \
+API void AT570_##NAME##_UID_Result(WCHAR *uid) { trace("AT570_" #NAME "_UID_Result"); put(uid, card.present ? card.uid : NULL, 50); } \
+API void AT570_##NAME##_Block_Result(WCHAR *data) { trace("AT570_" #NAME "_Block_Result"); block_result(&r, data); } \
+API BOOL AT570_##NAME##_Block_Read(uint32_t from, uint32_t to) \
+{ \
+	trace("AT570_" #NAME "_Block_Read %u %u", from, to); \
+	r.from = from; \
+	r.to = to; \
+	return card_read(&r); \
+} \
+API BOOL AT570_##NAME##_Block_Write(uint32_t blockNo, const WCHAR *text) \
+{ \
+	trace("AT570_" #NAME "_Block_Write %u %s", blockNo, utf8(text)); \
+	if (!r.open || !card.present || blockNo >= BLOCKS) \
+		return 0; \
+	put(card.block[blockNo], text, BLOCK_CHARS); \
+	return 1; \
+}
+
+CARD_READER(RF1, rf1)
+CARD_READER(RF2, rf2)
+CARD_READER(RF1UHF, uhf)
+
+/* ---- Magnetic stripe reader: a swipe is posted to the printer's window ---- */
+static WCHAR track[4096];
+static HWND printWindow;
+
+API void PrintSetHWND(HWND hWnd)
+{
+	trace("PrintSetHWND %p", (void *)hWnd);
+	printWindow = hWnd;
+}
+
+API void Stub_SwipeCard(const WCHAR *text)
+{
+	put(track, text, 4096);
+	post(printWindow, WM_PRINTER_GETDATA, 0, 0x2);
+}
+
+API void AT570_MSR_Result(WCHAR *data)
+{
+	trace("AT570_MSR_Result");
+	put(data, track, 4096);
 }
