@@ -68,6 +68,19 @@ static void trace(const char *format, ...)
 	fclose(f);
 }
 
+/* Opens a file the terminal names, its backslashes read as slashes */
+static FILE *open_file(const WCHAR *name)
+{
+	char path[8192], *p;
+	if (!name)
+		return NULL;
+	snprintf(path, sizeof path, "%s", utf8(name));
+	for (p = path; *p; p++)
+		if (*p == '\\')
+			*p = '/';
+	return fopen(path, "rb");
+}
+
 /* Writes text into a caller's buffer of cap characters, cut to fit and NUL-terminated */
 static void put(WCHAR *dst, const WCHAR *src, size_t cap)
 {
@@ -301,3 +314,53 @@ API void AT570_MSR_Result(WCHAR *data)
 	trace("AT570_MSR_Result");
 	put(data, track, 4096);
 }
+
+/* ---- Everything else: traced with its argument, success and nothing more ---- */
+#define ACTION(NAME) API void NAME(void) { trace(#NAME); }
+#define ACTION_ARG(NAME, T, FORMAT) API void NAME(T a) { trace(#NAME " " FORMAT, a); }
+
+/* ---- Receipt printer: what is printed is seen in the trace ---- */
+static uint32_t printerPower;
+static BOOL imageInMemory;
+static uint32_t imageHeight;
+
+API BOOL OpenPrinter(uint32_t comPort)
+{
+	trace("OpenPrinter %u", comPort);
+	printerPower = 1;
+	return 1;
+}
+
+API BOOL PrinterPowerOff(void)
+{
+	trace("PrinterPowerOff");
+	printerPower = 0;
+	return 1;
+}
+
+API uint32_t CheckPowerState(void) { trace("CheckPowerState"); return printerPower; }
+API BOOL IsImageInMemory(void) { trace("IsImageInMemory"); return imageInMemory; }
+API uint32_t GetImageHeight(void) { trace("GetImageHeight"); return imageHeight; }
+API void PrintLine(const WCHAR *text) { trace("PrintLine %s", utf8(text)); }
+API void PrintBarcode(const WCHAR *code, uint8_t type) { trace("PrintBarcode %s %d", utf8(code), type); }
+API void PrintKSC(uint8_t first, uint8_t second) { trace("PrintKSC %d %d", first, second); }
+
+/* Loads a BMP file into the printer's memory; its height is read from the BMP header */
+API void SaveMemoryBitmap(const WCHAR *fileName)
+{
+	unsigned char header[26];
+	FILE *f = open_file(fileName);
+	int32_t height;
+	trace("SaveMemoryBitmap %s", utf8(fileName));
+	imageInMemory = f && fread(header, 1, sizeof header, f) == sizeof header && header[0] == 'B' && header[1] == 'M';
+	height = imageInMemory ? (int32_t)(header[22] | header[23] << 8 | header[24] << 16 | (uint32_t)header[25] << 24) : 0;
+	imageHeight = height < 0 ? -height : height;
+	if (f)
+		fclose(f);
+}
+
+ACTION(ClosePrinter) ACTION(SetBarcodeDefaultFont) ACTION(PrintImage) ACTION(PrintImageLF) ACTION(PrintInit)
+ACTION(PrintLF) ACTION(PrintCR) ACTION(Japan)
+ACTION_ARG(SetFontStyle, uint8_t, "%d") ACTION_ARG(SetHangulFontStyle, uint8_t, "%d")
+ACTION_ARG(SetBarcodeHeight, uint8_t, "%d") ACTION_ARG(SetBarcodeWidth, int16_t, "%d")
+ACTION_ARG(PrintSetAlignMode, uint8_t, "%d")
