@@ -1410,7 +1410,7 @@ namespace PrineVio.net
 	    internal static extern int PlaySound(string szSound, IntPtr hModule, int flags);
 
 	    /// <summary>
-	    /// Colour codes for the LED calls; the managed LED methods forward nothing to the driver.
+	    /// Colour codes for the LED calls; AT570_LEDFirst and AT570_LEDSecond hand the code to the driver.
 	    /// </summary>
 	    public enum LED_COLOR
 	    {
@@ -1450,7 +1450,7 @@ namespace PrineVio.net
 
 	    public int AT570_WLAN_Level()
 	    {
-		    return 1;
+		    return DRADERIO_WLAN_Level();
 	    }
 
 	    public void AT570_WLAN_OnOff(bool bCode)
@@ -1501,9 +1501,11 @@ namespace PrineVio.net
 	    }
 	    public void AT570_LEDFirst(LED_COLOR color)
 	    {
+		    DRADERIO_LEDFirst((UInt32)color);
 	    }
 	    public void AT570_LEDSecond(LED_COLOR color)
 	    {
+		    DRADERIO_LEDSecond((UInt32)color);
 	    }
 	    /// <summary>
 	    /// The signed level is cast to UInt32, so a negative value reaches the driver as a large
@@ -1562,6 +1564,7 @@ namespace PrineVio.net
 
         public void AT570_AGP0OnOff(bool bCode)
         {
+            DRADERIO_AGP0OnOff(bCode);
         }
 
         [DllImport("AT570Lib.dll", EntryPoint = "AT570_ChkGunDetect", SetLastError = true)]
@@ -1784,12 +1787,12 @@ namespace PrineVio.net
             DRADERIO_BTGPEnable(bCode);
         }
 
-        [DllImport("AT570Lib.dll", EntryPoint = "AT570_BTGPEnable", SetLastError = true)]
+        [DllImport("AT570Lib.dll", EntryPoint = "AT570_BTGPDetect", SetLastError = true)]
         internal static extern Int32 DRADERIO_BTGPDetect();
 
         /// <summary>
-        /// Overload by argument count: this form takes no argument and returns the detect value,
-        /// while the bool form sets the enable.
+        /// Overload by argument count: this form takes no argument and returns the detect value that
+        /// the driver's AT570_BTGPDetect reads, while the bool form sets the enable.
         /// </summary>
         public Int32 AT570_BTGPEnable()
         {

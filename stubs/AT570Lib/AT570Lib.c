@@ -3,6 +3,8 @@
  * "posts" a message by calling the window's Hwnd entry, and appends each call it gets, with its
  * arguments, as a line to the file that AT570LIB_TRACE names. The Stub_* functions are the terminal's
  * physical side (a key, a code in front of the scanners, a card, a swipe), for the example and tests. */
+#define _GNU_SOURCE
+#include <dlfcn.h>
 #include <stdarg.h>
 #include <stdint.h>
 #include <stdio.h>
@@ -318,6 +320,8 @@ API void AT570_MSR_Result(WCHAR *data)
 /* ---- Everything else: traced with its argument, success and nothing more ---- */
 #define ACTION(NAME) API void NAME(void) { trace(#NAME); }
 #define ACTION_ARG(NAME, T, FORMAT) API void NAME(T a) { trace(#NAME " " FORMAT, a); }
+#define CALL(NAME) API int32_t NAME(void) { trace(#NAME); return 1; }
+#define CALL_ARG(NAME, T, FORMAT) API int32_t NAME(T a) { trace(#NAME " " FORMAT, a); return 1; }
 
 /* ---- Receipt printer: what is printed is seen in the trace ---- */
 static uint32_t printerPower;
@@ -364,3 +368,88 @@ ACTION(PrintLF) ACTION(PrintCR) ACTION(Japan)
 ACTION_ARG(SetFontStyle, uint8_t, "%d") ACTION_ARG(SetHangulFontStyle, uint8_t, "%d")
 ACTION_ARG(SetBarcodeHeight, uint8_t, "%d") ACTION_ARG(SetBarcodeWidth, int16_t, "%d")
 ACTION_ARG(PrintSetAlignMode, uint8_t, "%d")
+
+/* ---- Identity: fixed for this stand-in terminal ---- */
+static void put_ascii(WCHAR *dst, const char *text)
+{
+	size_t i = 0;
+	for (; dst && text[i]; i++)
+		dst[i] = (unsigned char)text[i];
+	if (dst)
+		dst[i] = 0;
+}
+
+API BOOL AT570_SerialNo_Read(WCHAR *serialNo) { trace("AT570_SerialNo_Read"); put_ascii(serialNo, "SN0570-000123"); return 1; }
+API BOOL AT570_DeviceID_Read(WCHAR *deviceId) { trace("AT570_DeviceID_Read"); put_ascii(deviceId, "0A1B2C3D4E5F6071"); return 1; }
+API BOOL AT570_DLL_Version(WCHAR *version) { trace("AT570_DLL_Version"); put_ascii(version, "stand-in 1.0.0"); return 1; }
+API void AT570_CDMA_PhoneNo(WCHAR *phoneNo) { trace("AT570_CDMA_PhoneNo"); put_ascii(phoneNo, "010-5700-1234"); }
+
+/* The library's own load address */
+API int64_t AT570_GetSysModule(const WCHAR *dllVersion)
+{
+	Dl_info info;
+	trace("AT570_GetSysModule %s", utf8(dllVersion));
+	return dladdr((void *)AT570_GetSysModule, &info) ? (int64_t)(intptr_t)info.dli_fbase : 0;
+}
+
+/* ---- Radios and modules: the levels read back 1 on, 0 off ---- */
+#define RADIO(NAME) \
+static int32_t NAME##Level; \
+API void AT570_##NAME##_OnOff(BOOL on) { trace("AT570_" #NAME "_OnOff %d", on); NAME##Level = on ? 1 : 0; } \
+API int32_t AT570_##NAME##_Level(void) { trace("AT570_" #NAME "_Level"); return NAME##Level; }
+
+RADIO(WLAN) RADIO(Bluetooth) RADIO(CDMA)
+ACTION_ARG(AT570_CDMA_GPRS_COM_USE, uint8_t, "%d") ACTION_ARG(AT570_SELSTUART, uint8_t, "%d")
+CALL_ARG(AT570_STGP0_Ctl, uint8_t, "%d") CALL_ARG(AT570_STGP1_Ctl, uint8_t, "%d")
+ACTION_ARG(AT570_RF1356_Power, BOOL, "%d") ACTION_ARG(AT570_GPS_Power, BOOL, "%d")
+ACTION_ARG(AT570_UHP900_Power, BOOL, "%d") ACTION_ARG(AT570_UHF900_Power, BOOL, "%d")
+
+/* ---- Indicators and display ---- */
+static uint32_t lcdBright = 5;
+
+API void AT570_LCDBrightCtl(uint32_t level) { trace("AT570_LCDBrightCtl %u", level); lcdBright = level; }
+API int32_t AT570_LCDBrightLevel(void) { trace("AT570_LCDBrightLevel"); return lcdBright; }
+API void AT570_VibratorTime(int64_t timeout) { trace("AT570_VibratorTime %lld", (long long)timeout); }
+
+ACTION_ARG(AT570_VibratorONOFF, BOOL, "%d") ACTION_ARG(AT570_KeyPadBackLightOnOff, BOOL, "%d")
+ACTION_ARG(AT570_LEDFirst, uint32_t, "%u") ACTION_ARG(AT570_LEDSecond, uint32_t, "%u")
+ACTION_ARG(AT570SetVolume, uint32_t, "%u") ACTION(AT570_Reboot)
+
+/* ---- Peripheral lines ---- */
+static int32_t btgpEnable;
+
+API void AT570_BTGPEnable(BOOL on) { trace("AT570_BTGPEnable %d", on); btgpEnable = on ? 1 : 0; }
+API int32_t AT570_BTGPDetect(void) { trace("AT570_BTGPDetect"); return btgpEnable; }
+
+ACTION_ARG(AT570_AGP0OnOff, BOOL, "%d") CALL(AT570_ChkGunDetect) CALL(AT570_FN_FuncKey)
+CALL_ARG(AT570_FFVcc, uint8_t, "%d") CALL_ARG(AT570_FFPowerDown, uint8_t, "%d")
+CALL_ARG(AT570_FFWakeUp, uint8_t, "%d") CALL_ARG(AT570_FFTrigger, uint8_t, "%d")
+ACTION(AT570_ExtUARTReset) ACTION_ARG(AT570_SetUseIRDA, BOOL, "%d")
+ACTION_ARG(AT570_CTL_01, BOOL, "%d") ACTION_ARG(AT570_CTL_02, BOOL, "%d")
+ACTION_ARG(AT570_CTL_03, BOOL, "%d") ACTION_ARG(AT570_CTL_04, BOOL, "%d")
+
+/* ---- Key table, emulator keys, script link ---- */
+API void AT570_SetEmulKey(void *hWnd, uint32_t deviceNo) { trace("AT570_SetEmulKey %p %u", hWnd, deviceNo); }
+
+API BOOL AT570_KeyValue_Modify(const WCHAR *sizeKey, int64_t virtualKey)
+{
+	trace("AT570_KeyValue_Modify %s %lld", utf8(sizeKey), (long long)virtualKey);
+	return 1;
+}
+
+API BOOL AT570_PocketBuilder(int64_t enable, int64_t messageId)
+{
+	trace("AT570_PocketBuilder %lld %lld", (long long)enable, (long long)messageId);
+	return 1;
+}
+
+/* ---- coredll.dll: sounds ---- */
+API int32_t PlaySound(const WCHAR *file, void *module, int32_t flags)
+{
+	FILE *f = open_file(file);
+	trace("PlaySound %s %p 0x%X", utf8(file), module, flags);
+	if (!f)
+		return 0;
+	fclose(f);
+	return 1;
+}
