@@ -94,6 +94,16 @@ static void put(WCHAR *dst, const WCHAR *src, size_t cap)
 	dst[i] = 0;
 }
 
+/* Writes a short ASCII text into a caller's buffer, NUL-terminated */
+static void put_ascii(WCHAR *dst, const char *text)
+{
+	size_t i = 0;
+	for (; dst && text[i]; i++)
+		dst[i] = (unsigned char)text[i];
+	if (dst)
+		dst[i] = 0;
+}
+
 /* ---- Scanners: the code in front of them, shared by the 2D and 1D ones ---- */
 static struct { BOOL shown; WCHAR value[4096], typeName[50], typeId[2]; } code;
 
@@ -260,11 +270,8 @@ API void Stub_ShowCard(const WCHAR *uid)
 
 API void AT570_RF_Status(WCHAR *status)
 {
-	WCHAR text[50] = { 0 };
 	trace("AT570_RF_Status");
-	for (size_t i = 0; lastNotice[i] && i + 1 < 50; i++)
-		text[i] = lastNotice[i];
-	put(status, text, 50);
+	put_ascii(status, lastNotice);
 }
 
 #define CARD_READER(NAME, r) \
@@ -370,15 +377,6 @@ ACTION_ARG(SetBarcodeHeight, uint8_t, "%d") ACTION_ARG(SetBarcodeWidth, int16_t,
 ACTION_ARG(PrintSetAlignMode, uint8_t, "%d")
 
 /* ---- Identity: fixed for this stand-in terminal ---- */
-static void put_ascii(WCHAR *dst, const char *text)
-{
-	size_t i = 0;
-	for (; dst && text[i]; i++)
-		dst[i] = (unsigned char)text[i];
-	if (dst)
-		dst[i] = 0;
-}
-
 API BOOL AT570_SerialNo_Read(WCHAR *serialNo) { trace("AT570_SerialNo_Read"); put_ascii(serialNo, "SN0570-000123"); return 1; }
 API BOOL AT570_DeviceID_Read(WCHAR *deviceId) { trace("AT570_DeviceID_Read"); put_ascii(deviceId, "0A1B2C3D4E5F6071"); return 1; }
 API BOOL AT570_DLL_Version(WCHAR *version) { trace("AT570_DLL_Version"); put_ascii(version, "stand-in 1.0.0"); return 1; }
