@@ -54,7 +54,7 @@ namespace PrineVio.net
 	    public void CallAT570KeyMsgEventHandle()
 	    {
 		    if (AT570KeyMsgHandler != null)
-			    AT570KeyMsgHandler((Int64)MSGStatus, (Int64)KeyStatus, (Int64)StatusUpDown );
+			    AT570KeyMsgHandler(MSGStatus, KeyStatus, StatusUpDown);
 	    }
 	    /// <summary>
 	    /// Hidden window whose handle is given to the driver as the target of its notification
@@ -77,53 +77,53 @@ namespace PrineVio.net
 			    switch(m.Msg)
 			    {
 			        case TRAY_NOTIFY_ALL:
-                        _atscanclass.MSGStatus = (Int64)m.Msg;
+                        _atscanclass.MSGStatus = m.Msg;
                         // wParam and lParam are narrowed through ToInt32 before widening to Int64,
                         // so only 32-bit values survive.
-                        _atscanclass.KeyStatus = (Int64)((System.IntPtr)m.WParam).ToInt32();
-                        _atscanclass.StatusUpDown =(Int64)((System.IntPtr)m.LParam).ToInt32();
+                        _atscanclass.KeyStatus = m.WParam.ToInt32();
+                        _atscanclass.StatusUpDown = m.LParam.ToInt32();
 				        _atscanclass.CallAT570KeyMsgEventHandle();
 				        break;
 			        case WM_2D_GETDATA :
-                        _atscanclass.MSGStatus = (Int64)m.Msg;
-                        _atscanclass.KeyStatus = (Int64)((System.IntPtr)m.WParam).ToInt32();
-                        _atscanclass.StatusUpDown = (Int64)((System.IntPtr)m.LParam).ToInt32();
+                        _atscanclass.MSGStatus = m.Msg;
+                        _atscanclass.KeyStatus = m.WParam.ToInt32();
+                        _atscanclass.StatusUpDown = m.LParam.ToInt32();
 				        _atscanclass.CallAT2DMsgEventHandle();
 				        break;
 			        case WM_1D_TC_GETDATA :
-                        _atscanclass.MSGStatus = (Int64)m.Msg;
-                        _atscanclass.KeyStatus = (Int64)((System.IntPtr)m.WParam).ToInt32();
-                        _atscanclass.StatusUpDown = (Int64)((System.IntPtr)m.LParam).ToInt32();
+                        _atscanclass.MSGStatus = m.Msg;
+                        _atscanclass.KeyStatus = m.WParam.ToInt32();
+                        _atscanclass.StatusUpDown = m.LParam.ToInt32();
 				        _atscanclass.CallAT1D_TCMsgEventHandle();
 				        break;
 			        case WM_RF1_GETDATA :
-                        _atscanclass.MSGStatus = (Int64)m.Msg;
-                        _atscanclass.KeyStatus = (Int64)((System.IntPtr)m.WParam).ToInt32();
-                        _atscanclass.StatusUpDown = (Int64)((System.IntPtr)m.LParam).ToInt32();
+                        _atscanclass.MSGStatus = m.Msg;
+                        _atscanclass.KeyStatus = m.WParam.ToInt32();
+                        _atscanclass.StatusUpDown = m.LParam.ToInt32();
 				        _atscanclass.CallATRF1MsgEventHandle();
 				        break;
 			        case WM_RF2_GETDATA :
-                        _atscanclass.MSGStatus = (Int64)m.Msg;
-                        _atscanclass.KeyStatus = (Int64)((System.IntPtr)m.WParam).ToInt32();
-                        _atscanclass.StatusUpDown = (Int64)((System.IntPtr)m.LParam).ToInt32();
+                        _atscanclass.MSGStatus = m.Msg;
+                        _atscanclass.KeyStatus = m.WParam.ToInt32();
+                        _atscanclass.StatusUpDown = m.LParam.ToInt32();
 				        _atscanclass.CallATRF2MsgEventHandle();
 				        break;
 			        case WM_RF1UHF_GETDATA :
-                        _atscanclass.MSGStatus = (Int64)m.Msg;
-                        _atscanclass.KeyStatus = (Int64)((System.IntPtr)m.WParam).ToInt32();
-                        _atscanclass.StatusUpDown = (Int64)((System.IntPtr)m.LParam).ToInt32();
+                        _atscanclass.MSGStatus = m.Msg;
+                        _atscanclass.KeyStatus = m.WParam.ToInt32();
+                        _atscanclass.StatusUpDown = m.LParam.ToInt32();
 				        _atscanclass.CallATRF1UHFMsgEventHandle();
 				        break;
 			        case WM_PRINTER_GETDATA :
-                        _atscanclass.MSGStatus = (Int64)m.Msg;
-                        _atscanclass.KeyStatus = (Int64)((System.IntPtr)m.WParam).ToInt32();
-                        _atscanclass.StatusUpDown = (Int64)((System.IntPtr)m.LParam).ToInt32();
+                        _atscanclass.MSGStatus = m.Msg;
+                        _atscanclass.KeyStatus = m.WParam.ToInt32();
+                        _atscanclass.StatusUpDown = m.LParam.ToInt32();
 				        _atscanclass.CallATPrintMsgEventHandle();
 				        break;
 			        case WM_AT570_POWER_NOTIFY:
-                        _atscanclass.MSGStatus = (Int64)m.Msg;
-                        _atscanclass.KeyStatus = (Int64)((System.IntPtr)m.WParam).ToInt32();
-                        _atscanclass.StatusUpDown = (Int64)((System.IntPtr)m.LParam).ToInt32();
+                        _atscanclass.MSGStatus = m.Msg;
+                        _atscanclass.KeyStatus = m.WParam.ToInt32();
+                        _atscanclass.StatusUpDown = m.LParam.ToInt32();
 				        _atscanclass.CallAT570PowerOnMsgEventHandle();
 				        break;
 			    }
@@ -283,7 +283,7 @@ namespace PrineVio.net
 	    public void CallAT570PowerOnMsgEventHandle()
 	    {
 		    if (AT570PowerOnMsgHandler != null)
-			    AT570PowerOnMsgHandler((Int64)MSGStatus, (Int64)KeyStatus, (Int64)StatusUpDown);
+			    AT570PowerOnMsgHandler(MSGStatus, KeyStatus, StatusUpDown);
 	    }
 	    [DllImport("AT570Lib.dll", EntryPoint = "AT570_PowerNotifyEvent", SetLastError = true)]
 	    private static extern void DRADERIO_PowerNotifyEvent();
@@ -335,7 +335,7 @@ namespace PrineVio.net
 		    // The event is raised after the fields are updated, so handlers can read szBarValue,
 		    // szBarTypeName and szBarTypeID from this instance.
 		    if (AT2DMsgHandler != null)
-			    AT2DMsgHandler((Int64)MSGStatus, (Int64)KeyStatus, (Int64)StatusUpDown);
+			    AT2DMsgHandler(MSGStatus, KeyStatus, StatusUpDown);
 	    }
 
 	    [DllImport("AT570Lib.dll", EntryPoint = "AT570_2D_Open", SetLastError = true)]
@@ -566,7 +566,7 @@ namespace PrineVio.net
 			    }
 		    }
 		    if (AT1D_TCMsgHandler != null)
-			    AT1D_TCMsgHandler((Int64)MSGStatus, (Int64)KeyStatus, (Int64)StatusUpDown);
+			    AT1D_TCMsgHandler(MSGStatus, KeyStatus, StatusUpDown);
 	    }
 	    [DllImport("AT570Lib.dll", EntryPoint = "AT570_1D_TC_Open", SetLastError = true)]
 	    internal static extern bool DRADERIO_1D_TC_Open();
@@ -795,7 +795,7 @@ namespace PrineVio.net
 			    }
 		    }  
 		    if (ATRF1MsgHandler != null)
-			    ATRF1MsgHandler((Int64)MSGStatus, (Int64)KeyStatus, (Int64)StatusUpDown);
+			    ATRF1MsgHandler(MSGStatus, KeyStatus, StatusUpDown);
 	    }
 	    [DllImport("AT570Lib.dll", EntryPoint = "AT570_RF1_Open", SetLastError = true )]
 	    internal static extern bool AT570_RF1_Open();
@@ -943,7 +943,7 @@ namespace PrineVio.net
 			    }
 		    }  
 		    if (ATRF2MsgHandler != null)
-			    ATRF2MsgHandler((Int64)MSGStatus, (Int64)KeyStatus, (Int64)StatusUpDown);
+			    ATRF2MsgHandler(MSGStatus, KeyStatus, StatusUpDown);
 	    }
         /*--------------------------------------------------------------*/
 	    /* Name : AT570_RF2_Open*/
@@ -1090,7 +1090,7 @@ namespace PrineVio.net
 			    }
 		    }  
 		    if (ATRF1UHFMsgHandler != null)
-			    ATRF1UHFMsgHandler((Int64)MSGStatus, (Int64)KeyStatus, (Int64)StatusUpDown);
+			    ATRF1UHFMsgHandler(MSGStatus, KeyStatus, StatusUpDown);
 	    }
 	    [DllImport("AT570Lib.dll", EntryPoint = "AT570_RF1UHF_Open", SetLastError = true )]
 	    internal static extern bool AT570_RF1UHF_Open();
@@ -1224,7 +1224,7 @@ namespace PrineVio.net
 			    }
 		    }  
 		    if (ATPrintMsgHandler != null)
-			    ATPrintMsgHandler((Int64)MSGStatus, (Int64)KeyStatus, (Int64)StatusUpDown);
+			    ATPrintMsgHandler(MSGStatus, KeyStatus, StatusUpDown);
 	    }
 	    [DllImport("AT570Lib.dll", EntryPoint = "AT570_MSR_Result", SetLastError = true )]
 	    internal static extern void AT570_MSR_Result(string strMSRData);
@@ -1618,7 +1618,7 @@ namespace PrineVio.net
             {
                 // Selects UART code 0x02 before driving STGP1; switching off leaves the UART
                 // selection unchanged.
-                DRADERIO_SELSTUART((byte)0x02);
+                DRADERIO_SELSTUART(0x02);
                 DRADERIO_STGP1_Ctl(0x14);
                 DRADERIO_STGP1_Ctl(0x16);
             }
