@@ -1716,9 +1716,8 @@ namespace PrineVio.net
         {
             if (bCode)
             {
-                // GPRS selects the COM use code 0x01, the value of CDMA_GPRS_COM6_COM8_USE, before
-                // powering the modem, with no level check.
-                DRADERIO_CDMA_GPRS_COM_USE((byte)0x01);
+                // GPRS selects its COM use code before powering the modem, with no level check.
+                DRADERIO_CDMA_GPRS_COM_USE(CDMA_GPRS_COM6_COM8_USE);
                 DRADERIO_CDMA_OnOff(true);
             }
             else
