@@ -305,15 +305,12 @@ namespace PrineVio.net
 	    public event AT2DEventHandler AT2DMsgHandler;
 	    public void CallAT2DMsgEventHandle()
 	    {
-		    char[] szValue = new char[4096];
 		    // The driver writes the result into this buffer in place, so it must be a fresh string
 		    // of 4096 NUL characters; a shorter or shared string would let the native side overrun
 		    // or overwrite other text.
-		    string szBarValueBuf = new string(szValue);
-		    char[] szBarName = new char[50];
-		    string szBarTypeNameBuf = new string(szBarName);
-		    char[] szBarID = new char[2];
-		    string szBarTypeIDBuf = new string(szBarID);
+		    string szBarValueBuf = new string('\0', 4096);
+		    string szBarTypeNameBuf = new string('\0', 50);
+		    string szBarTypeIDBuf = new string('\0', 2);
 		    // get 2d barcode information
 		    if(MSGStatus == WM_2D_GETDATA)
 		    {
@@ -545,12 +542,9 @@ namespace PrineVio.net
 	    public event AT1D_TCEventHandler AT1D_TCMsgHandler;
 	    public void CallAT1D_TCMsgEventHandle()
 	    {
-		    char[] szValue = new char[4096];
-		    string szBarValueBuf = new string(szValue);
-		    char[] szBarName = new char[50];
-		    string szBarTypeNameBuf = new string(szBarName);
-		    char[] szBarID = new char[2];
-		    string szBarTypeIDBuf = new string(szBarID);
+		    string szBarValueBuf = new string('\0', 4096);
+		    string szBarTypeNameBuf = new string('\0', 50);
+		    string szBarTypeIDBuf = new string('\0', 2);
 		    // Buffers are allocated on every call, even when the message is not a scan result,
 		    // because the check comes after them.
 		    if(MSGStatus == WM_1D_TC_GETDATA)
@@ -763,10 +757,8 @@ namespace PrineVio.net
 	    public event ATRF1EventHandler ATRF1MsgHandler;
 	    public void CallATRF1MsgEventHandle()
 	    {
-		    char[] szUID = new char[50];
-		    string strUIDBuf = new string(szUID);
-		    char[] szBlockData = new char[4096];
-		    string strBlockDataBuf = new string(szBlockData);
+		    string strUIDBuf = new string('\0', 50);
+		    string strBlockDataBuf = new string('\0', 4096);
 		    if(MSGStatus == WM_RF1_GETDATA)
 		    {
 			    // These three lParam values fetch the UID and block data; the fields are cleared
@@ -787,8 +779,7 @@ namespace PrineVio.net
 			    // card data; other values change no field.
 			    if(StatusUpDown == 0x0 || StatusUpDown == 0x8)			// 0x0:초기화 완료, 0x8:카드제거
 			    {
-				    char[] szBlockData1 = new char[50];
-				    string szBlockData1Buf = new string(szBlockData1);
+				    string szBlockData1Buf = new string('\0', 50);
 				    sRFMSG = "";
 				    AT570_RF_Status(szBlockData1Buf);
 				    sRFMSG = szBlockData1Buf;
@@ -923,10 +914,8 @@ namespace PrineVio.net
 	    public event ATRF2EventHandler ATRF2MsgHandler;
 	    public void CallATRF2MsgEventHandle()
 	    {
-		    char[] szUID = new char[50];
-		    string strUIDBuf = new string(szUID);
-		    char[] szBlockData = new char[4096];
-		    string strBlockDataBuf = new string(szBlockData);
+		    string strUIDBuf = new string('\0', 50);
+		    string strBlockDataBuf = new string('\0', 4096);
 		    if(MSGStatus == WM_RF2_GETDATA)
 		    {
 			    // Same status handling as RF1 except that there is no status-string branch, so
@@ -1070,10 +1059,8 @@ namespace PrineVio.net
 	    public event ATRF1UHFEventHandler ATRF1UHFMsgHandler;
 	    public void CallATRF1UHFMsgEventHandle()
 	    {
-		    char[] szUID = new char[50];
-		    string strUIDBuf = new string(szUID);
-		    char[] szBlockData = new char[4096];
-		    string strBlockDataBuf = new string(szBlockData);
+		    string strUIDBuf = new string('\0', 50);
+		    string strBlockDataBuf = new string('\0', 4096);
 		    if(MSGStatus == WM_RF1UHF_GETDATA)
 		    {
 			    // Same status handling as RF2: only UID and block data are fetched, with no
@@ -1210,10 +1197,9 @@ namespace PrineVio.net
 	    /// </summary>
 	    public void CallATPrintMsgEventHandle()
 	    {
-		    char[] szMSRData = new char[4096];
 		    // 4096-character buffer the driver fills in place; sMSRData keeps it at full length
 		    // with trailing NULs.
-		    string strMSRData = new string(szMSRData);
+		    string strMSRData = new string('\0', 4096);
 		    if(MSGStatus == WM_PRINTER_GETDATA)
 		    {
 			    if(StatusUpDown == 0x1 || StatusUpDown == 0x2 || StatusUpDown == 0x4)			// 0x1:에러, 0x2:카드검출, 0x4:무결성 체크 아님
@@ -1677,8 +1663,7 @@ namespace PrineVio.net
         {
             // The phone number buffer is 20 characters; the result is cut at the first NUL, and
             // Substring throws if the driver leaves none.
-            char[] buffer = new char[20];
-            string strBuffer = new string(buffer);
+            string strBuffer = new string('\0', 20);
             DRADERIO_CDMA_PhoneNo(strBuffer);
             return strBuffer.Substring(0, strBuffer.IndexOf('\0'));
         }
