@@ -751,7 +751,7 @@ namespace PrineVio.net
 
 	    //---- Smart Card Reader Function --------------------//
 	    [DllImport("AT570Lib.dll", EntryPoint = "AT570_RF_Status", SetLastError = true )]
-	    internal static extern void AT570_RF_Status(string strUID);
+	    internal static extern void AT570_RF_Status(string strStatus);
 	    //---- Smart Card LHSC200 and RAIS SAM(SmartCard) Reader Function Definition --------------------//
 	    public delegate void ATRF1EventHandler(Int64 MSGStatus, Int64 KeyStatus, Int64 StatusUpDown);
 	    public event ATRF1EventHandler ATRF1MsgHandler;
@@ -779,10 +779,10 @@ namespace PrineVio.net
 			    // card data; other values change no field.
 			    if(StatusUpDown == 0x0 || StatusUpDown == 0x8)			// 0x0:초기화 완료, 0x8:카드제거
 			    {
-				    string szBlockData1Buf = new string('\0', 50);
+				    string szStatusBuf = new string('\0', 50);
 				    sRFMSG = "";
-				    AT570_RF_Status(szBlockData1Buf);
-				    sRFMSG = szBlockData1Buf;
+				    AT570_RF_Status(szStatusBuf);
+				    sRFMSG = szStatusBuf;
 			    }
 		    }  
 		    if (ATRF1MsgHandler != null)
@@ -1656,7 +1656,7 @@ namespace PrineVio.net
 
         [DllImport("AT570Lib.dll", EntryPoint = "AT570_CDMA_PhoneNo", SetLastError = true)]
         internal static extern void DRADERIO_CDMA_PhoneNo(
-            string DeviceID
+            string strPhoneNo
         );
 
         public string AT570_CDMA_PhoneNo()
@@ -2008,9 +2008,9 @@ namespace PrineVio.net
             internal class PowerMsgWnd : MessageWindow
             {
                 PDAPowerOnNotify _power = null;
-                public PowerMsgWnd(PDAPowerOnNotify pc)
+                public PowerMsgWnd(PDAPowerOnNotify powerNotify)
                 {
-                    _power = pc;
+                    _power = powerNotify;
                 }
                 protected override void WndProc(ref Microsoft.WindowsCE.Forms.Message m)
                 {
